@@ -207,6 +207,7 @@ namespace Demo.WindowsMobile
          this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
          this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
          this.AutoScroll = true;
+         this.Text = "به نقشه";
          this.ClientSize = new System.Drawing.Size(240, 268);
          this.ControlBox = false;
          this.Controls.Add(this.buttonBranchesAndAtmsSearch);
@@ -218,7 +219,6 @@ namespace Demo.WindowsMobile
          this.KeyPreview = true;
          this.Menu = this.mainMenu;
          this.Name = "MainForm";
-         this.Text = "به نقشه";
          this.Load += new System.EventHandler(this.MainForm_Load);
          this.Activated += new System.EventHandler(this.MainForm_Activated);
          this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.MainForm_KeyDown);

@@ -23,6 +23,7 @@ namespace Demo.WindowsMobile
     using GMap.NET.WindowsMobile.Tortatra;
     using Demo.WindowsMobile.Forms;
     using Tortatra.Tortatra.Overlay;
+    using Microsoft.WindowsCE.Forms;
     #endregion
 
     public partial class MainForm : Form
@@ -340,7 +341,7 @@ namespace Demo.WindowsMobile
                    Debug.WriteLine("BeginTransaction: " + DateTime.Now.ToLongTimeString());
                }
 
-               GpsPosition gps = data as GpsPosition;
+               TempGpsPosition gps = data as TempGpsPosition;
                if (gps != null)
                {
                    cmd.Parameters["@p1"].Value = gps.Time;

@@ -2,7 +2,7 @@ using System;
 using GMap.NET.WindowsForms;
 using GMap.NET;
 using System.Drawing;
-using Tortatra.Tortatra.Properties;
+using Demo.WindowsMobile.Properties;
 using GMap.NET.WindowsMobile.Tortatra;
 
 namespace Tortatra.Overlay

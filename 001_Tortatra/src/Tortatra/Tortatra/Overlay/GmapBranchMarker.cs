@@ -28,7 +28,7 @@ namespace Tortatra.Tortatra.Overlay
 
         private Bitmap getImage()
         {
-            return Properties.Resources.branch_icon;
+            return Demo.WindowsMobile.Properties.Resources.branch_icon;
         }
 
     }

@@ -1,7 +1,7 @@
 using GMap.NET.WindowsForms;
 using GMap.NET;
 using System.Drawing;
-using Tortatra.Tortatra.Properties;
+using Demo.WindowsMobile.Properties;
 using GMap.NET.WindowsMobile.Tortatra;
 
 namespace Tortatra.Tortatra.Overlay
