@@ -1,0 +1,274 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Demo.WindowsMobile.Forms;
+using GMap.NET;
+using GMap.NET.WindowsForms;
+using GMap.NET.WindowsMobile;
+using Tortatra.Tortatra;
+using Tortatra.Tortatra.Overlay;
+using Xunit;
+
+namespace Demo.WindowsMobile.Tests
+{
+    [Collection("WinForms")]
+    public class MainFormTests : IDisposable
+    {
+        readonly MainForm form;
+
+        public MainFormTests()
+        {
+            Environment.SetEnvironmentVariable("GPS_POSITION", null);
+            Ui.FreshDatabase();
+            form = Ui.OpenMainForm();
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        GMapControl Map
+        {
+            get { return form.MainMap; }
+        }
+
+        [Fact]
+        public void StartOpensTheDataAndCentresTheMap()
+        {
+            Assert.Equal(10, ServiceCall.AllBranches().Count);
+            Assert.Equal(10, Map.Zoom);
+            Assert.Equal(35.72036, Map.CurrentPosition.Lat, 6);
+            Assert.Equal(51.40016, Map.CurrentPosition.Lng, 6);
+            // coredll.dll is not here: the constructor's catch logs it and the window still opens.
+            Assert.Contains("coredll", File.ReadAllText(Details.exceptionPath));
+            Assert.True(form.Visible);
+        }
+
+        [Fact]
+        public void StartReportsADatabaseErrorAndStaleData()
+        {
+            File.WriteAllText(ServiceCall.DbPath, "not a database");
+            Assert.Contains("خطایی در پایگاه داده", MessageOnStart());
+
+            Ui.FreshDatabase();
+            DataTests.SetLoadedTime(DateTime.Now.AddDays(-61));
+            Assert.Contains("به روزرسانی", MessageOnStart());
+        }
+
+        static string MessageOnStart()
+        {
+            string shown = null;
+            Ui.WithDialogs(() => new MainForm().Dispose(), dialog =>
+            {
+                shown = Ui.Get<string>(dialog, "msgbox_text");
+                dialog.Close();
+            });
+            return shown;
+        }
+
+        /// <summary>
+        /// The tooltip without the line breaks that MainForm.StandardString puts in.
+        /// </summary>
+        static string Unwrapped(GMapOverlay marker)
+        {
+            return marker.ToolTipText.Replace("\n\r", "");
+        }
+
+        [Fact]
+        public void QuickSearchAddsThePickedPlace()
+        {
+            Ui.Get<TextBox>(form, "textBoxBranchesAndAtmsSearch").Text = "ونک";
+            string[] rows = null;
+            Ui.WithDialogs(() => Ui.Get<Button>(form, "buttonBranchesAndAtmsSearch").PerformClick(), dialog =>
+            {
+                ListView list = Ui.Get<ListView>(dialog, "listViewBranchesAndAtms");
+                rows = list.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[1].Text).ToArray();
+                Ui.Choose(list, 1);
+            });
+            Assert.Equal(new[] { "شعبه شعبه میدان ونک", "خودپرداز خودپرداز ونک" }, rows);
+            GmapAtmMarker marker = Assert.IsType<GmapAtmMarker>(Assert.Single(Ui.Overlays(Map, OverlayLayers.Markers)));
+            Assert.Equal(1, marker.atmId);
+            Assert.Contains("ترمینال: 10110001", Unwrapped(marker));
+            Assert.Equal(16, Map.Zoom);
+            Assert.Equal(marker.Position, Map.CurrentPosition);
+        }
+
+        [Fact]
+        public void QuickSearchBackAddsNothing()
+        {
+            Ui.WithDialogs(() => Ui.Get<Button>(form, "buttonBranchesAndAtmsSearch").PerformClick(),
+                           dialog => Ui.Get<MenuItem>(dialog, "menuItemBack").PerformClick());
+            Assert.Empty(Ui.Overlays(Map, OverlayLayers.Markers));
+            Assert.Equal(10, Map.Zoom);
+        }
+
+        [Fact]
+        public void AdvancedBranchSearchAddsThePickedBranch()
+        {
+            Ui.WithDialogs(() => Ui.Click(form, "advancedBranchMenuItem"), dialog =>
+            {
+                if (dialog is FormAdvancedBranchesSearch)
+                {
+                    Ui.Get<TextBox>(dialog, "textBoxBranchAddress").Text = "تجریش";
+                    Ui.Get<Button>(dialog, "buttonBranchesSearch").PerformClick();
+                }
+                else
+                {
+                    ListView list = Ui.Get<ListView>(dialog, "listViewBranches");
+                    Assert.Single(list.Items);
+                    Ui.Choose(list, 0);
+                }
+            });
+            GmapBranchMarker marker = Assert.IsType<GmapBranchMarker>(Assert.Single(Ui.Overlays(Map, OverlayLayers.Markers)));
+            Assert.Equal(2, marker.branchId);
+            Assert.Contains("تلفن: 021-22712345", Unwrapped(marker));
+            Assert.Equal(16, Map.Zoom);
+            Assert.Equal(marker.Position, Map.CurrentPosition);
+        }
+
+        [Fact]
+        public void AdvancedAtmSearchAddsThePickedAtm()
+        {
+            Ui.WithDialogs(() => Ui.Click(form, "advancedAtmMenuItem"), dialog =>
+            {
+                if (dialog is FormAdvancedAtmsSearch)
+                {
+                    Ui.Get<TextBox>(dialog, "textBoxAtmCode").Text = "2042";
+                    Ui.Get<Button>(dialog, "buttonAtmsSearch").PerformClick();
+                }
+                else
+                {
+                    Ui.Choose(Ui.Get<ListView>(dialog, "listViewAtms"), 0);
+                }
+            });
+            GmapAtmMarker marker = Assert.IsType<GmapAtmMarker>(Assert.Single(Ui.Overlays(Map, OverlayLayers.Markers)));
+            Assert.Equal(8, marker.atmId);
+            Assert.Equal(16, Map.Zoom);
+            Assert.Equal(marker.Position, Map.CurrentPosition);
+        }
+
+        [Fact]
+        public void ShowAllBranchesMarksEachOnce()
+        {
+            Map.Zoom = 15;
+            Ui.Click(form, "positionsBranchsMenuItem");
+            Ui.Click(form, "positionsBranchsMenuItem");
+            var markers = Ui.Overlays(Map, OverlayLayers.Markers).Cast<GmapBranchMarker>();
+            Assert.Equal(Enumerable.Range(1, 10), markers.Select(m => m.branchId).OrderBy(i => i));
+            Assert.Equal(10, Map.Zoom);
+            Assert.Equal(new PointLatLng(35.72036, 51.40016), Map.CurrentPosition);
+        }
+
+        [Fact]
+        public void ShowAllAtmsMarksEachOnce()
+        {
+            Ui.Click(form, "positionsAtmsMenuItem");
+            Ui.Click(form, "positionsAtmsMenuItem");
+            var markers = Ui.Overlays(Map, OverlayLayers.Markers).Cast<GmapAtmMarker>();
+            Assert.Equal(Enumerable.Range(1, 10), markers.Select(m => m.atmId).OrderBy(i => i));
+            Assert.Equal(10, Map.Zoom);
+        }
+
+        [Fact]
+        public void CurrentPositionMarksTheFix()
+        {
+            Environment.SetEnvironmentVariable("GPS_POSITION", "35.7575 51.4095");
+            Ui.Click(form, "mnuCurrentPos");
+            Ui.PumpUntil(() => Ui.Overlays(Map, OverlayLayers.Personal).Count > 0, 10000);
+            GmapPerson person = Assert.IsType<GmapPerson>(Assert.Single(Ui.Overlays(Map, OverlayLayers.Personal)));
+            Assert.Equal(new PointLatLng(35.7575, 51.4095), person.Position);
+            Assert.Equal(person.Position, Map.CurrentPosition);
+
+            Ui.Click(form, "menuItemNearestBranches");
+            var branches = Ui.Overlays(Map, OverlayLayers.Markers).Cast<GmapBranchMarker>().Select(m => m.branchId);
+            Assert.Equal(new[] { 1, 2, 3, 9, 10 }, branches.OrderBy(i => i));
+            Assert.Equal(14, Map.Zoom);
+        }
+
+        [Fact]
+        public void CurrentPositionKeepsPollingWithoutAFix()
+        {
+            Ui.Click(form, "mnuCurrentPos");
+            Ui.PumpUntil(() => false, 2500);
+            Assert.Empty(Ui.Overlays(Map, OverlayLayers.Personal));
+            Assert.True(Ui.Get<Timer>(form, "savePositionTime").Enabled);
+        }
+
+        [Fact]
+        public void ClearMapRemovesEveryOverlayAndLetsThemBack()
+        {
+            Ui.Click(form, "positionsBranchsMenuItem");
+            Ui.Click(form, "clearMapMenuItem");
+            Assert.Empty(Ui.Overlays(Map, OverlayLayers.Markers));
+            Ui.Click(form, "positionsBranchsMenuItem");
+            Assert.Equal(10, Ui.Overlays(Map, OverlayLayers.Markers).Count);
+        }
+
+        [Fact]
+        public void HideMinimisesAndActivatingShowsAgain()
+        {
+            Timer keeper = Ui.Get<Timer>(form, "timerKeeperOfLife");
+            keeper.Enabled = true;
+            // Minimising is the window manager's work, and Xvfb has none: the window's state
+            // stays as it was here.
+            Ui.Click(form, "hideMenuItem");
+            Assert.False(keeper.Enabled);
+            Assert.False(form.IsVisible);
+            Ui.Call(form, typeof(Form), "OnActivated", EventArgs.Empty);
+            Assert.True(form.IsVisible);
+        }
+
+        [Fact]
+        public void ExitClosesTheProgram()
+        {
+            bool closed = false;
+            form.FormClosed += delegate { closed = true; };
+            Ui.Click(form, "exitMenuItem");
+            Assert.True(closed);
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void ZoomButtonsStayWithin10And18()
+        {
+            PictureBox zoomIn = Ui.Get<PictureBox>(form, "pictureBoxZoomIn");
+            PictureBox zoomOut = Ui.Get<PictureBox>(form, "pictureBoxZoomOut");
+            Assert.True(form.ClientRectangle.Contains(zoomIn.Bounds));
+            Ui.Call(zoomOut, typeof(Control), "OnClick", EventArgs.Empty);
+            Assert.Equal(10, Map.Zoom);
+            for (int i = 0; i < 10; i++)
+            {
+                Ui.Call(zoomIn, typeof(Control), "OnClick", EventArgs.Empty);
+            }
+            Assert.Equal(18, Map.Zoom);
+            Ui.Call(zoomOut, typeof(Control), "OnClick", EventArgs.Empty);
+            Assert.Equal(17, Map.Zoom);
+        }
+
+        class HotKeys : MainForm.MsgWindow
+        {
+            public HotKeys(MainForm f) : base(f)
+            {
+            }
+
+            public void Send(int id)
+            {
+                Microsoft.WindowsCE.Forms.Message msg = new Microsoft.WindowsCE.Forms.Message();
+                msg.WParam = new IntPtr(id);
+                WndProc(ref msg);
+            }
+        }
+
+        [Fact]
+        public void HotKeysF6AndF7Zoom()
+        {
+            HotKeys keys = new HotKeys(form);
+            keys.Send(3);
+            Assert.Equal(11, Map.Zoom);
+            keys.Send(4);
+            Assert.Equal(10, Map.Zoom);
+        }
+    }
+}
