@@ -1,6 +1,7 @@
 // Stand-in for the GMap.NET map control, which no registry serves. It keeps the view (centre and
-// zoom, Web Mercator) and places and draws the overlays layer by layer. No tile server can be
-// reached here, so the map itself shows only its BackColor.
+// zoom, Web Mercator), places and draws the overlays layer by layer, shows their tooltips, reports
+// clicks on them and pans when dragged. No tile server can be reached here, so the map itself
+// shows only its BackColor.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -13,8 +14,13 @@ namespace GMap.NET.WindowsForms
         readonly List<GMapOverlay>[] layers = new List<GMapOverlay>[Enum.GetValues(typeof(OverlayLayers)).Length];
         readonly MapManager manager = new MapManager();
         readonly MercatorProjection projection = new MercatorProjection();
+        static readonly Font toolTipFont = new Font(FontFamily.GenericSansSerif, 8F);
         PointLatLng currentPosition;
         double zoom = 1;
+        GMapOverlay hovered;
+        System.Drawing.Point dragStart;
+        System.Drawing.Point dragStartCenter;
+        bool dragging;
 
         public MapType MapType;
         public bool CanDragMap;
@@ -149,6 +155,72 @@ namespace GMap.NET.WindowsForms
             UpdateView();
         }
 
+        /// <summary>
+        /// The topmost overlay whose area holds the point, or null.
+        /// </summary>
+        GMapOverlay OverlayAt(System.Drawing.Point p)
+        {
+            for (int i = layers.Length - 1; i >= 0; i--)
+            {
+                for (int j = layers[i].Count - 1; j >= 0; j--)
+                {
+                    if (layers[i][j].Area.Contains(p))
+                    {
+                        return layers[i][j];
+                    }
+                }
+            }
+            return null;
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            dragStart = e.Location;
+            dragStartCenter = CenterPixel;
+            dragging = false;
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (CanDragMap && e.Button == MouseButtons.Left)
+            {
+                int dx = e.X - dragStart.X;
+                int dy = e.Y - dragStart.Y;
+                // A move within the system's drag size is still a click.
+                dragging |= Math.Abs(dx) * 2 > SystemInformation.DragSize.Width || Math.Abs(dy) * 2 > SystemInformation.DragSize.Height;
+                if (dragging)
+                {
+                    CurrentPosition = projection.FromPixelToLatLng(new Point(dragStartCenter.X - dx, dragStartCenter.Y - dy), (int)zoom);
+                }
+            }
+            GMapOverlay over = OverlayAt(e.Location);
+            if (over != hovered)
+            {
+                hovered = over;
+                Invalidate();
+            }
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            hovered = null;
+            Invalidate();
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            GMapOverlay item = dragging ? null : OverlayAt(e.Location);
+            dragging = false;
+            if (item != null && OnOvrlayClick != null)
+            {
+                OnOvrlayClick(item, e);
+            }
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             e.Graphics.Clear(BackColor);
@@ -161,8 +233,34 @@ namespace GMap.NET.WindowsForms
                         overlay.Render(e.Graphics);
                     }
                 }
+                foreach (List<GMapOverlay> layer in layers)
+                {
+                    foreach (GMapOverlay overlay in layer)
+                    {
+                        if (overlay.ToolTipText.Length > 0 && (overlay.ToolTipMode == MarkerTooltipMode.Always || overlay == hovered))
+                        {
+                            DrawToolTip(e.Graphics, overlay);
+                        }
+                    }
+                }
             }
             base.OnPaint(e);
+        }
+
+        /// <summary>
+        /// The tooltip's box starts at the overlay's LocalPosition, moved in to fit the control.
+        /// Its lines break where the text does ("\n\r", "\r\n" or "\n").
+        /// </summary>
+        void DrawToolTip(Graphics g, GMapOverlay overlay)
+        {
+            string text = overlay.ToolTipText.Replace("\n\r", "\n");
+            Size size = Size.Ceiling(g.MeasureString(text, toolTipFont)) + new Size(6, 6);
+            int x = Math.Max(0, Math.Min(overlay.LocalPosition.X, Width - size.Width));
+            int y = Math.Max(0, Math.Min(overlay.LocalPosition.Y, Height - size.Height));
+            Rectangle box = new Rectangle(x, y, size.Width - 1, size.Height - 1);
+            g.FillRectangle(SystemBrushes.Info, box);
+            g.DrawRectangle(SystemPens.InfoText, box);
+            g.DrawString(text, toolTipFont, SystemBrushes.InfoText, x + 3, y + 3);
         }
     }
 }

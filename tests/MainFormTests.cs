@@ -171,20 +171,92 @@ namespace Demo.WindowsMobile.Tests
             Assert.Equal(10, Map.Zoom);
         }
 
-        [Fact]
-        public void CurrentPositionMarksTheFix()
+        GmapPerson FixPosition()
         {
             Environment.SetEnvironmentVariable("GPS_POSITION", "35.7575 51.4095");
             Ui.Click(form, "mnuCurrentPos");
             Ui.PumpUntil(() => Ui.Overlays(Map, OverlayLayers.Personal).Count > 0, 10000);
-            GmapPerson person = Assert.IsType<GmapPerson>(Assert.Single(Ui.Overlays(Map, OverlayLayers.Personal)));
+            return Assert.IsType<GmapPerson>(Assert.Single(Ui.Overlays(Map, OverlayLayers.Personal)));
+        }
+
+        /// <summary>
+        /// A point inside the marker's icon, which ends at its LocalPosition.
+        /// </summary>
+        static System.Drawing.Point OnIcon(GMapOverlay marker)
+        {
+            return new System.Drawing.Point(marker.LocalPosition.X - 4, marker.LocalPosition.Y - 4);
+        }
+
+        [Fact]
+        public void CurrentPositionMarksTheFix()
+        {
+            GmapPerson person = FixPosition();
             Assert.Equal(new PointLatLng(35.7575, 51.4095), person.Position);
             Assert.Equal(person.Position, Map.CurrentPosition);
+        }
 
-            Ui.Click(form, "menuItemNearestBranches");
+        [Fact]
+        public void ClickingThePersonOffersTheNearestPlaces()
+        {
+            GmapPerson person = FixPosition();
+            Ui.ClickWhenOpen(Ui.Get<ContextMenu>(form, "contextMenuCurrent"), Ui.Get<MenuItem>(form, "menuItemNearestBranches"));
+            Ui.Drag(Map, OnIcon(person));
             var branches = Ui.Overlays(Map, OverlayLayers.Markers).Cast<GmapBranchMarker>().Select(m => m.branchId);
             Assert.Equal(new[] { 1, 2, 3, 9, 10 }, branches.OrderBy(i => i));
             Assert.Equal(14, Map.Zoom);
+            Assert.Equal(person.Position, Map.CurrentPosition);
+        }
+
+        GmapBranchMarker ShowBranch(int id)
+        {
+            Ui.Click(form, "positionsBranchsMenuItem");
+            return Ui.Overlays(Map, OverlayLayers.Markers).Cast<GmapBranchMarker>().Single(m => m.branchId == id);
+        }
+
+        [Fact]
+        public void ClickingAMarkerAddsItsDetailsAndCentresIt()
+        {
+            GmapBranchMarker tajrish = ShowBranch(2);
+            Ui.Drag(Map, OnIcon(tajrish));
+            Assert.IsType<GmapForDetail>(Assert.Single(Ui.Overlays(Map, OverlayLayers.Detail)));
+            Assert.Equal(tajrish.Position, Map.CurrentPosition);
+        }
+
+        [Fact]
+        public void HoveringAMarkerShowsItsTooltip()
+        {
+            GmapBranchMarker vanak = ShowBranch(1);
+            foreach (string part in new[] { "نام: شعبه میدان ونک", "کد: 1011", "آدرس: میدان ونک", "تلفن: 021-88771234" })
+            {
+                Assert.Contains(part, Unwrapped(vanak));
+            }
+            System.Drawing.Point inBox = new System.Drawing.Point(vanak.LocalPosition.X + 3, vanak.LocalPosition.Y + 3);
+            Assert.Equal(Map.BackColor.ToArgb(), Pixel(inBox));
+            Ui.Mouse(Map, "OnMouseMove", MouseButtons.None, OnIcon(vanak));
+            Assert.Equal(System.Drawing.SystemColors.Info.ToArgb(), Pixel(inBox));
+            Ui.Mouse(Map, "OnMouseMove", MouseButtons.None, new System.Drawing.Point(vanak.LocalPosition.X + 40, vanak.LocalPosition.Y + 40));
+            Assert.Equal(Map.BackColor.ToArgb(), Pixel(inBox));
+        }
+
+        int Pixel(System.Drawing.Point p)
+        {
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(Map.Width, Map.Height))
+            {
+                Map.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, Map.Width, Map.Height));
+                return bitmap.GetPixel(p.X, p.Y).ToArgb();
+            }
+        }
+
+        [Fact]
+        public void DraggingPansTheMapAndIsNoClick()
+        {
+            GmapBranchMarker vanak = ShowBranch(1);
+            System.Drawing.Point before = vanak.LocalPosition;
+            System.Drawing.Point start = OnIcon(vanak);
+            Ui.Drag(Map, start, new System.Drawing.Point(start.X + 10, start.Y + 5), new System.Drawing.Point(start.X + 40, start.Y + 30));
+            Assert.Equal(new System.Drawing.Point(before.X + 40, before.Y + 30), vanak.LocalPosition);
+            Assert.Empty(Ui.Overlays(Map, OverlayLayers.Detail));
+            Assert.True(Map.CurrentPosition.Lat > 35.72036 && Map.CurrentPosition.Lng < 51.40016);
         }
 
         [Fact]

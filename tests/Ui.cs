@@ -63,6 +63,42 @@ namespace Demo.WindowsMobile.Tests
             Get<MenuItem>(form, menuItem).PerformClick();
         }
 
+        /// <summary>
+        /// The pointer's button goes down, moves through the points and comes up at the last.
+        /// </summary>
+        public static void Drag(Control control, params System.Drawing.Point[] points)
+        {
+            Mouse(control, "OnMouseDown", MouseButtons.Left, points[0]);
+            foreach (System.Drawing.Point p in points)
+            {
+                Mouse(control, "OnMouseMove", MouseButtons.Left, p);
+            }
+            Mouse(control, "OnMouseUp", MouseButtons.Left, points[points.Length - 1]);
+        }
+
+        public static void Mouse(Control control, string handler, MouseButtons button, System.Drawing.Point p)
+        {
+            Call(control, typeof(Control), handler, new MouseEventArgs(button, 1, p.X, p.Y, 0));
+        }
+
+        /// <summary>
+        /// Once the menu opens, clicks the item and closes the menu, as a user's click does.
+        /// </summary>
+        public static void ClickWhenOpen(ContextMenu menu, MenuItem item)
+        {
+            EventHandler pick = null;
+            pick = delegate
+            {
+                menu.Popup -= pick;
+                menu.SourceControl.BeginInvoke((MethodInvoker)delegate
+                {
+                    item.PerformClick();
+                    Get<Control>(menu, "Wnd").Hide();
+                });
+            };
+            menu.Popup += pick;
+        }
+
         public static List<GMapOverlay> Overlays(GMapControl map, OverlayLayers layer)
         {
             return Get<List<GMapOverlay>[]>(map, "layers")[(int)layer];

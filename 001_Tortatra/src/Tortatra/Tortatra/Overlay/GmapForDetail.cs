@@ -16,12 +16,13 @@ namespace Tortatra.Tortatra.Overlay
         public GmapForDetail(PointLatLng pos, string text, Size markerSize)
             : base(pos)
         {
-            this.text = text;
+            // MainForm breaks its lines with "\n\r"; each is drawn as one line break.
+            this.text = text.Replace("\n\r", "\n");
             Offset = new System.Drawing.Point(-markerSize.Width, 0);
             using (Bitmap bitmap = new Bitmap(1, 1))
             using (Graphics g = Graphics.FromImage(bitmap))
             {
-                Size = Size.Ceiling(g.MeasureString(text, font)) + new Size(4, 4);
+                Size = Size.Ceiling(g.MeasureString(this.text, font)) + new Size(4, 4);
             }
         }
 
