@@ -145,6 +145,7 @@ namespace Demo.WindowsMobile.Tests
             });
             GmapAtmMarker marker = Assert.IsType<GmapAtmMarker>(Assert.Single(Ui.Overlays(Map, OverlayLayers.Markers)));
             Assert.Equal(8, marker.atmId);
+            Assert.Contains("ترمینال: 10420001", Unwrapped(marker));
             Assert.Equal(16, Map.Zoom);
             Assert.Equal(marker.Position, Map.CurrentPosition);
         }

@@ -1118,7 +1118,7 @@ namespace Demo.WindowsMobile
                         string tooltipText = StandardString("نام: " + selectAtm.name + "\n\r" +
                                           "کد: " + selectAtm.code + "\n\r" +
                                           "آدرس: " + selectAtm.address + "\n\r" +
-                                          "تلفن: " + selectAtm.terminal + "\n\r"
+                                          "ترمینال: " + selectAtm.terminal + "\n\r"
                         );
                         GmapAtmMarker.ToolTipText = tooltipText;
                         listAtms.Add(selectAtm.id);
@@ -1186,7 +1186,7 @@ namespace Demo.WindowsMobile
                         string tooltipText = StandardString("نام: " + atm.name + "\n\r" +
                                           "کد: " + atm.code + "\n\r" +
                                           "آدرس: " + atm.address + "\n\r" +
-                                          "تلفن: " + atm.terminal + "\n\r"
+                                          "ترمینال: " + atm.terminal + "\n\r"
                         );
                         makerAtm.ToolTipText = tooltipText;
                         listAtms.Add(atm.id);
@@ -1275,7 +1275,7 @@ namespace Demo.WindowsMobile
                             string tooltipText = StandardString("نام: " + allAtmsPositions[i].name + "\n\r" +
                                               "کد: " + allAtmsPositions[i].code + "\n\r" +
                                               "آدرس: " + allAtmsPositions[i].address + "\n\r" +
-                                              "تلفن: " + allAtmsPositions[i].terminal + "\n\r"
+                                              "ترمینال: " + allAtmsPositions[i].terminal + "\n\r"
                             );
                             makerAtm.ToolTipText = tooltipText;
                             listAtms.Add(allAtmsPositions[i].id);
