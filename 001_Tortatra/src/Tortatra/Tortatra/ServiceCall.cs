@@ -14,11 +14,8 @@ namespace Tortatra.Tortatra
     /// </summary>
     public static class ServiceCall
     {
-        public static readonly string DbPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bank.db");
-        public static readonly string DataPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bank.csv");
-
-        const string BranchColumns = "id, sectionId, icon, name, code, address, tel, lat, lng";
-        const string AtmColumns = "id, branchId, icon, name, code, terminal, address, lat, lng";
+        internal static readonly string DbPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bank.db");
+        internal static readonly string DataPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bank.csv");
 
         /// <summary>
         /// Days since the data was loaded; set by CreatDbAndData.
@@ -121,24 +118,9 @@ namespace Tortatra.Tortatra
         /// </summary>
         public static List<Branch> SearchBranches(string name, string code, string address, string tel)
         {
-            List<Branch> list = new List<Branch>();
-            using (SQLiteConnection cn = Open())
-            using (SQLiteCommand cmd = cn.CreateCommand())
-            {
-                cmd.CommandText = "SELECT " + BranchColumns + " FROM Branch WHERE instr(name, @name) > 0 AND instr(code, @code) > 0 AND instr(address, @address) > 0 AND instr(tel, @tel) > 0 ORDER BY id";
-                cmd.Parameters.AddWithValue("@name", name);
-                cmd.Parameters.AddWithValue("@code", code);
-                cmd.Parameters.AddWithValue("@address", address);
-                cmd.Parameters.AddWithValue("@tel", tel);
-                using (SQLiteDataReader r = cmd.ExecuteReader())
-                {
-                    while (r.Read())
-                    {
-                        list.Add(new Branch(r.GetInt32(0), r.GetInt32(1), r.GetInt32(2), r.GetString(3), r.GetString(4), r.GetString(5), r.GetString(6), r.GetDouble(7), r.GetDouble(8)));
-                    }
-                }
-            }
-            return list;
+            return Select("SELECT id, sectionId, icon, name, code, address, tel, lat, lng FROM Branch WHERE instr(name, @p0) > 0 AND instr(code, @p1) > 0 AND instr(address, @p2) > 0 AND instr(tel, @p3) > 0 ORDER BY id",
+                          r => new Branch(r.GetInt32(0), r.GetInt32(1), r.GetInt32(2), r.GetString(3), r.GetString(4), r.GetString(5), r.GetString(6), r.GetDouble(7), r.GetDouble(8)),
+                          name, code, address, tel);
         }
 
         /// <summary>
@@ -146,20 +128,30 @@ namespace Tortatra.Tortatra
         /// </summary>
         public static List<Atm> SearchAtms(string name, string code, string address, string terminal)
         {
-            List<Atm> list = new List<Atm>();
+            return Select("SELECT id, branchId, icon, name, code, terminal, address, lat, lng FROM Atm WHERE instr(name, @p0) > 0 AND instr(code, @p1) > 0 AND instr(address, @p2) > 0 AND instr(terminal, @p3) > 0 ORDER BY id",
+                          r => new Atm(r.GetInt32(0), r.GetInt32(1), r.GetInt32(2), r.GetString(3), r.GetString(4), r.GetString(5), r.GetString(6), r.GetDouble(7), r.GetDouble(8)),
+                          name, code, address, terminal);
+        }
+
+        /// <summary>
+        /// Runs the query with the values as parameters @p0, @p1, ... and reads each row.
+        /// </summary>
+        static List<T> Select<T>(string sql, Converter<SQLiteDataReader, T> read, params string[] values)
+        {
+            List<T> list = new List<T>();
             using (SQLiteConnection cn = Open())
             using (SQLiteCommand cmd = cn.CreateCommand())
             {
-                cmd.CommandText = "SELECT " + AtmColumns + " FROM Atm WHERE instr(name, @name) > 0 AND instr(code, @code) > 0 AND instr(address, @address) > 0 AND instr(terminal, @terminal) > 0 ORDER BY id";
-                cmd.Parameters.AddWithValue("@name", name);
-                cmd.Parameters.AddWithValue("@code", code);
-                cmd.Parameters.AddWithValue("@address", address);
-                cmd.Parameters.AddWithValue("@terminal", terminal);
+                cmd.CommandText = sql;
+                for (int i = 0; i < values.Length; i++)
+                {
+                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                }
                 using (SQLiteDataReader r = cmd.ExecuteReader())
                 {
                     while (r.Read())
                     {
-                        list.Add(new Atm(r.GetInt32(0), r.GetInt32(1), r.GetInt32(2), r.GetString(3), r.GetString(4), r.GetString(5), r.GetString(6), r.GetDouble(7), r.GetDouble(8)));
+                        list.Add(read(r));
                     }
                 }
             }
@@ -189,15 +181,8 @@ namespace Tortatra.Tortatra
         /// </summary>
         public static Branch[] GetNearestBranches(PointLatLng point)
         {
-            List<Branch> list = new List<Branch>();
-            foreach (Branch b in AllBranches())
-            {
-                list.Add(new Branch(b.id, b.sectionId, b.icon, b.name, b.code, b.address, b.tel, b.lat, b.lng, Distance(point, b.lat, b.lng)));
-            }
-            list.Sort(delegate(Branch x, Branch y) { return x.dist.CompareTo(y.dist); });
-            Branch[] nearest = new Branch[5];
-            list.CopyTo(0, nearest, 0, Math.Min(nearest.Length, list.Count));
-            return nearest;
+            return Nearest(AllBranches().ConvertAll(b => new Branch(b.id, b.sectionId, b.icon, b.name, b.code, b.address, b.tel, b.lat, b.lng, Distance(point, b.lat, b.lng))),
+                           b => b.dist);
         }
 
         /// <summary>
@@ -205,13 +190,14 @@ namespace Tortatra.Tortatra
         /// </summary>
         public static Atm[] GetNearestAtms(PointLatLng point)
         {
-            List<Atm> list = new List<Atm>();
-            foreach (Atm a in AllAtms())
-            {
-                list.Add(new Atm(a.id, a.branchId, a.icon, a.name, a.code, a.terminal, a.address, a.lat, a.lng, Distance(point, a.lat, a.lng)));
-            }
-            list.Sort(delegate(Atm x, Atm y) { return x.dist.CompareTo(y.dist); });
-            Atm[] nearest = new Atm[5];
+            return Nearest(AllAtms().ConvertAll(a => new Atm(a.id, a.branchId, a.icon, a.name, a.code, a.terminal, a.address, a.lat, a.lng, Distance(point, a.lat, a.lng))),
+                           a => a.dist);
+        }
+
+        static T[] Nearest<T>(List<T> list, Func<T, double> dist)
+        {
+            list.Sort((x, y) => dist(x).CompareTo(dist(y)));
+            T[] nearest = new T[5];
             list.CopyTo(0, nearest, 0, Math.Min(nearest.Length, list.Count));
             return nearest;
         }
