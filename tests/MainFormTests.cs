@@ -57,6 +57,10 @@ namespace Demo.WindowsMobile.Tests
             Assert.Contains("به روزرسانی", MessageOnStart());
         }
 
+        /// <summary>
+        /// The text of the message box a new MainForm shows; Mono's message box is a dialog form
+        /// that keeps its text in msgbox_text.
+        /// </summary>
         static string MessageOnStart()
         {
             string shown = null;
