@@ -21,6 +21,8 @@ namespace GMap.NET.WindowsForms
         System.Drawing.Point dragStart;
         System.Drawing.Point dragStartCenter;
         bool dragging;
+        // A drag or a click counts only for a press that began on the map.
+        bool pressed;
 
         public MapType MapType;
         public bool CanDragMap;
@@ -179,12 +181,13 @@ namespace GMap.NET.WindowsForms
             dragStart = e.Location;
             dragStartCenter = CenterPixel;
             dragging = false;
+            pressed = true;
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            if (CanDragMap && e.Button == MouseButtons.Left)
+            if (CanDragMap && pressed && e.Button == MouseButtons.Left)
             {
                 int dx = e.X - dragStart.X;
                 int dy = e.Y - dragStart.Y;
@@ -213,8 +216,9 @@ namespace GMap.NET.WindowsForms
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            GMapOverlay item = dragging ? null : OverlayAt(e.Location);
+            GMapOverlay item = pressed && !dragging ? OverlayAt(e.Location) : null;
             dragging = false;
+            pressed = false;
             if (item != null && OnOvrlayClick != null)
             {
                 OnOvrlayClick(item, e);

@@ -262,6 +262,14 @@ namespace Demo.WindowsMobile.Tests
             Assert.Equal(new System.Drawing.Point(before.X + 40, before.Y + 30), vanak.LocalPosition);
             Assert.Empty(Ui.Overlays(Map, OverlayLayers.Detail));
             Assert.True(Map.CurrentPosition.Lat > 35.72036 && Map.CurrentPosition.Lng < 51.40016);
+
+            // A press that began elsewhere, as on a list dialog that closes on the button going
+            // down: its release and its moves on the map neither click nor pan.
+            PointLatLng centre = Map.CurrentPosition;
+            Ui.Mouse(Map, "OnMouseUp", MouseButtons.Left, OnIcon(vanak));
+            Ui.Mouse(Map, "OnMouseMove", MouseButtons.Left, new System.Drawing.Point(5, 5));
+            Assert.Equal(centre, Map.CurrentPosition);
+            Assert.Empty(Ui.Overlays(Map, OverlayLayers.Detail));
         }
 
         [Fact]
