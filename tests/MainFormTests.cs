@@ -83,6 +83,7 @@ namespace Demo.WindowsMobile.Tests
         [Fact]
         public void QuickSearchAddsThePickedPlace()
         {
+            Exception deselect = null;
             Ui.Get<TextBox>(form, "textBoxBranchesAndAtmsSearch").Text = "ونک";
             string[] rows = null;
             Ui.WithDialogs(() => Ui.Get<Button>(form, "buttonBranchesAndAtmsSearch").PerformClick(), dialog =>
@@ -90,7 +91,9 @@ namespace Demo.WindowsMobile.Tests
                 ListView list = Ui.Get<ListView>(dialog, "listViewBranchesAndAtms");
                 rows = list.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + " " + i.SubItems[1].Text).ToArray();
                 Ui.Choose(list, 1);
+                deselect = Record.Exception(() => list.Items[1].Selected = false);
             });
+            Assert.Null(deselect);
             Assert.Equal(new[] { "شعبه شعبه میدان ونک", "خودپرداز خودپرداز ونک" }, rows);
             GmapAtmMarker marker = Assert.IsType<GmapAtmMarker>(Assert.Single(Ui.Overlays(Map, OverlayLayers.Markers)));
             Assert.Equal(1, marker.atmId);
@@ -111,6 +114,7 @@ namespace Demo.WindowsMobile.Tests
         [Fact]
         public void AdvancedBranchSearchAddsThePickedBranch()
         {
+            Exception deselect = null;
             Ui.WithDialogs(() => Ui.Click(form, "advancedBranchMenuItem"), dialog =>
             {
                 if (dialog is FormAdvancedBranchesSearch)
@@ -123,8 +127,10 @@ namespace Demo.WindowsMobile.Tests
                     ListView list = Ui.Get<ListView>(dialog, "listViewBranches");
                     Assert.Single(list.Items);
                     Ui.Choose(list, 0);
+                    deselect = Record.Exception(() => list.Items[0].Selected = false);
                 }
             });
+            Assert.Null(deselect);
             GmapBranchMarker marker = Assert.IsType<GmapBranchMarker>(Assert.Single(Ui.Overlays(Map, OverlayLayers.Markers)));
             Assert.Equal(2, marker.branchId);
             Assert.Contains("تلفن: 021-22712345", Unwrapped(marker));
@@ -135,6 +141,7 @@ namespace Demo.WindowsMobile.Tests
         [Fact]
         public void AdvancedAtmSearchAddsThePickedAtm()
         {
+            Exception deselect = null;
             Ui.WithDialogs(() => Ui.Click(form, "advancedAtmMenuItem"), dialog =>
             {
                 if (dialog is FormAdvancedAtmsSearch)
@@ -144,9 +151,12 @@ namespace Demo.WindowsMobile.Tests
                 }
                 else
                 {
-                    Ui.Choose(Ui.Get<ListView>(dialog, "listViewAtms"), 0);
+                    ListView list = Ui.Get<ListView>(dialog, "listViewAtms");
+                    Ui.Choose(list, 0);
+                    deselect = Record.Exception(() => list.Items[0].Selected = false);
                 }
             });
+            Assert.Null(deselect);
             GmapAtmMarker marker = Assert.IsType<GmapAtmMarker>(Assert.Single(Ui.Overlays(Map, OverlayLayers.Markers)));
             Assert.Equal(8, marker.atmId);
             Assert.Contains("ترمینال: 10420001", Unwrapped(marker));

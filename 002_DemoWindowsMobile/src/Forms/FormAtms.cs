@@ -194,6 +194,11 @@ namespace Demo.WindowsMobile.Forms
 
         private void listViewAtms_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // A deselect also raises this event, with no row selected; the pick stays as it was.
+            if (listViewAtms.SelectedIndices.Count == 0)
+            {
+                return;
+            }
             // The Tag set in SetListView holds the Atm for that row. Setting DialogResult closes a
             // modal form.
             selectedAtm = (Atm)listViewAtms.Items[listViewAtms.SelectedIndices[0]].Tag;

@@ -94,6 +94,11 @@ namespace Demo.WindowsMobile.Forms
         private void listViewBranches_SelectedIndexChanged(object sender, EventArgs e)
         {
 
+            // A deselect also raises this event, with no row selected; the pick stays as it was.
+            if (listViewBranches.SelectedIndices.Count == 0)
+            {
+                return;
+            }
             // Tapping a row closes the list at once with OK.
             selectedBranch = (Tortatra.Tortatra.Branch)listViewBranches.Items[listViewBranches.SelectedIndices[0]].Tag;
             this.DialogResult = DialogResult.OK;

@@ -193,6 +193,11 @@ namespace Demo.WindowsMobile.Forms
 
         private void listViewBranchesAndAtms_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // A deselect also raises this event, with no row selected; the pick stays as it was.
+            if (listViewBranchesAndAtms.SelectedIndices.Count == 0)
+            {
+                return;
+            }
             // Each row's Tag holds its General, so the picked item is read straight from the row.
             // Setting DialogResult closes a modal form.
             selectedGeneral = (General)listViewBranchesAndAtms.Items[listViewBranchesAndAtms.SelectedIndices[0]].Tag;
