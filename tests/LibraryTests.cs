@@ -18,10 +18,15 @@ namespace Demo.WindowsMobile.Tests
             using (SQLiteConnection cn = new SQLiteConnection("Data Source=" + file))
             {
                 cn.Open();
-                SQLiteCommand cmd = cn.CreateCommand();
-                cmd.CommandText = "SELECT count(*) FROM GPS";
-                return (long)cmd.ExecuteScalar();
+                return CountRows(cn);
             }
+        }
+
+        static long CountRows(SQLiteConnection cn)
+        {
+            SQLiteCommand cmd = cn.CreateCommand();
+            cmd.CommandText = "SELECT count(*) FROM GPS";
+            return (long)cmd.ExecuteScalar();
         }
 
         [Fact]
@@ -46,6 +51,24 @@ namespace Demo.WindowsMobile.Tests
                 // Committed with the first row; the next waits for the next minute.
                 Assert.True(form.AddToLogCurrentInfo(plain));
                 Assert.Equal(1, CountRows(file));
+
+                // A commit that fails while another program reads the file loses that batch
+                // only; the next row opens a new batch, committed at once, and the row after it
+                // waits for the next minute again.
+                using (SQLiteConnection reader = new SQLiteConnection("Data Source=" + file))
+                {
+                    reader.Open();
+                    using (reader.BeginTransaction(System.Data.IsolationLevel.ReadCommitted))
+                    {
+                        CountRows(reader);
+                        Ui.Get<SQLiteConnection>(form, "cn").DefaultTimeout = 1;
+                        Ui.Set(form, "LastFlush", DateTime.Now.AddMinutes(-2));
+                        form.AddToLogCurrentInfo(plain);
+                    }
+                }
+                Assert.True(form.AddToLogCurrentInfo(plain));
+                Assert.True(form.AddToLogCurrentInfo(plain));
+                Assert.Equal(2, CountRows(file));
             }
         }
 

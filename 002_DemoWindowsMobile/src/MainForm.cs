@@ -427,6 +427,9 @@ namespace Demo.WindowsMobile
            }
            catch (Exception ex)
            {
+               // The using has disposed the failed transaction; its rows are lost, and the next
+               // AddToLogCurrentInfo opens a new one.
+               cmd.Transaction = null;
                Debug.WriteLine("TryCommitData: " + ex.ToString());
            }
        }
