@@ -501,6 +501,8 @@ namespace Demo.WindowsMobile
                    {
                        tran.Rollback();
                        ok = false;
+                       // The outer catch disposes the connection and the command.
+                       throw;
                    }
                }
            }
