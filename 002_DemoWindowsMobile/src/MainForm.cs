@@ -888,9 +888,12 @@ namespace Demo.WindowsMobile
                        }
                    }
                }
+               formBranchesAndAtms.Dispose();
            }
            catch (Exception ex)
            {
+               // The search may have failed before the results form reset the cursor.
+               Cursor.Current = Cursors.Default;
                TextFileLogger log = new TextFileLogger();
                log.LogError("Stack Trace:" + ex.StackTrace + "\r\n" + "Message:" + ex.Message + "\r\n");
            }
@@ -1099,6 +1102,7 @@ namespace Demo.WindowsMobile
                     MainMap.CurrentPosition = px;
                 }
             }
+            formAdvancedBranchSearch.Dispose();
         }
         #endregion
 
@@ -1133,6 +1137,7 @@ namespace Demo.WindowsMobile
                     MainMap.CurrentPosition = px;
                 }
             }
+            formAdvancedAtmSearch.Dispose();
         }
         #endregion
 

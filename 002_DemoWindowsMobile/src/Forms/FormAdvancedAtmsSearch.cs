@@ -40,7 +40,7 @@ namespace Demo.WindowsMobile.Forms
         {
             try
             {
-                // Reset to the default cursor only by FormAtms' own code.
+                // FormAtms' Load resets the cursor, or the catch below if the search throws.
                 Cursor.Current = Cursors.WaitCursor;
                 FormAtms formAtms = new FormAtms(textBoxAtmName.Text, textBoxAtmCode.Text, textBoxAtmAddress.Text, textBoxAtmTerminal.Text);
                 if (formAtms.ShowDialog() == DialogResult.OK)
@@ -57,9 +57,12 @@ namespace Demo.WindowsMobile.Forms
                         this.DialogResult = DialogResult.OK;
                     }
                 }
+                formAtms.Dispose();
             }
             catch (Exception ex)
             {
+                // The search may have failed before the results form reset the cursor.
+                Cursor.Current = Cursors.Default;
                 TextFileLogger logger = new TextFileLogger();
                 logger.LogError("Stack Trace:" + ex.StackTrace + "\r\nMessage:" + ex.Message + "\r\n");
 

@@ -64,9 +64,12 @@ namespace Demo.WindowsMobile.Forms
                         this.DialogResult = DialogResult.OK;
                     }
                 }
+                formBranches.Dispose();
             }
             catch (Exception ex)
             {
+                // The search may have failed before the results form reset the cursor.
+                Cursor.Current = Cursors.Default;
                 TextFileLogger logger = new TextFileLogger();
                 logger.LogError("Stack Trace:" + ex.StackTrace + "\r\nMessage:" + ex.Message + "\r\n");
             }
