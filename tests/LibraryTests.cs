@@ -93,7 +93,7 @@ namespace Demo.WindowsMobile.Tests
             Assert.Equal("رستوران", marker.type);
             Assert.Equal(marker.icn.Size, marker.Size);
             shop.shop_types_id = "32";
-            Assert.Equal("ساختمان", new GmapShopMarker(point, shop).type);
+            Assert.Equal("تعمیرگاه", new GmapShopMarker(point, shop).type);
             shop.shop_types_id = "x";
             Assert.Throws<FormatException>(() => new GmapShopMarker(point, shop));
         }

@@ -103,8 +103,10 @@ namespace Tortatra.Overlay
                     return Resources.building;
                 case 31:
                     return Resources.gas;
-                // 33, 34 and 35 share the tamirgah icon; getShopType also gives them one shared
+                // 32 to 35 share the tamirgah icon; getShopType also gives them one shared
                 // label.
+                case 32:
+                    return Resources.tamirgah;
                 case 33:
                     return Resources.tamirgah;
                 case 34:
@@ -188,6 +190,8 @@ namespace Tortatra.Overlay
                     return "ساختمان";
                 case 31:
                     return "گاز";
+                case 32:
+                    return "تعمیرگاه";
                 case 33:
                     return "تعمیرگاه";
                 case 34:
@@ -196,7 +200,7 @@ namespace Tortatra.Overlay
                     return "تعمیرگاه";
                 case 36:
                     return "ساختمان";
-                // Unknown ids, including 32, get the same label as 30 and 36.
+                // Unknown ids get the same label as 30 and 36.
                 default:
                     return "ساختمان";
             }
