@@ -839,7 +839,7 @@ namespace Demo.WindowsMobile
                    General selectBranch = formBranchesAndAtms.SelectedGeneral;
                    if (selectBranch != null)
                    {
-                       PointLatLng px = new PointLatLng(Convert.ToDouble(selectBranch.lat), Convert.ToDouble(selectBranch.lng));
+                       PointLatLng px = new PointLatLng(selectBranch.lat, selectBranch.lng);
 
                        // type 1 is a branch, and every other value is handled as an ATM.
                        // specificFeild is shown as the phone for a branch and as the terminal for
@@ -929,7 +929,7 @@ namespace Demo.WindowsMobile
             // used. Removing a handler that is not attached does nothing.
             this.savePositionTime.Tick -= new EventHandler(savePositionTime_Tick);
             this.savePositionTime.Tick += new EventHandler(savePositionTime_Tick);
-            this.savePositionTime.Interval = Convert.ToInt32("1") * 1000;
+            this.savePositionTime.Interval = 1000;
             this.savePositionTime.Enabled = true;
 
             tempGps.LocationChanged -= new LocationChangedEventHandler(tempGps_LocationChanged);
@@ -1047,25 +1047,23 @@ namespace Demo.WindowsMobile
             // Does nothing unless the GPS is open, which leaves Details as it was.
             if (tempGps.Opened)
             {
-                string lat = string.Empty;
-                string lng = string.Empty;
                 if (position != null)
                 {
                     if (position.LatitudeValid && position.LongitudeValid)
                     {
-                        Details.current_latitude = lat = position.Latitude.ToString();
-                        Details.current_longitude = lng = position.Longitude.ToString();
+                        Details.current_latitude = position.Latitude.ToString();
+                        Details.current_longitude = position.Longitude.ToString();
                     }
                     else
                     {
-                        Details.current_latitude = lat = (-1).ToString();
-                        Details.current_longitude = lng = (-1).ToString();
+                        Details.current_latitude = (-1).ToString();
+                        Details.current_longitude = (-1).ToString();
                     }
                 }
                 else
                 {
-                    Details.current_latitude = lat = (-1).ToString();
-                    Details.current_longitude = lng = (-1).ToString();
+                    Details.current_latitude = (-1).ToString();
+                    Details.current_longitude = (-1).ToString();
                 }
             }
         }
@@ -1082,7 +1080,7 @@ namespace Demo.WindowsMobile
                 Branch selectBranch = formAdvancedBranchSearch.SelectedBranch;
                 if (selectBranch != null)
                 {
-                    PointLatLng px = new PointLatLng(Convert.ToDouble(selectBranch.lat), Convert.ToDouble(selectBranch.lng));
+                    PointLatLng px = new PointLatLng(selectBranch.lat, selectBranch.lng);
 
                     if (!listBranches.Contains(selectBranch.id))
                     {
@@ -1117,7 +1115,7 @@ namespace Demo.WindowsMobile
                 Atm selectAtm = formAdvancedAtmSearch.SelectedAtm;
                 if (selectAtm != null)
                 {
-                    PointLatLng px = new PointLatLng(Convert.ToDouble(selectAtm.lat), Convert.ToDouble(selectAtm.lng));
+                    PointLatLng px = new PointLatLng(selectAtm.lat, selectAtm.lng);
 
                     if (!listAtms.Contains(selectAtm.id))
                     {
@@ -1151,7 +1149,7 @@ namespace Demo.WindowsMobile
                 // Null entries from the service are skipped.
                 if (branch != null)
                 {
-                    PointLatLng px = new PointLatLng(Convert.ToDouble(branch.lat), Convert.ToDouble(branch.lng));
+                    PointLatLng px = new PointLatLng(branch.lat, branch.lng);
                     
                     if (!listBranches.Contains(branch.id))
                     {
@@ -1171,7 +1169,7 @@ namespace Demo.WindowsMobile
             }
             // Returns to the same centre and zoom as the constructor, regardless of where the
             // markers lie.
-            MainMap.CurrentPosition = new PointLatLng(35.72036, 51.40016);
+            MainMap.CurrentPosition = start;
             MainMap.Zoom = 10;
             Cursor.Current = Cursors.Default;
         }
@@ -1186,7 +1184,7 @@ namespace Demo.WindowsMobile
             {
                 if (atm != null)
                 {
-                    PointLatLng px = new PointLatLng(Convert.ToDouble(atm.lat), Convert.ToDouble(atm.lng));
+                    PointLatLng px = new PointLatLng(atm.lat, atm.lng);
 
                     if (!listAtms.Contains(atm.id))
                     {
@@ -1204,7 +1202,7 @@ namespace Demo.WindowsMobile
                     }
                 }
             }
-            MainMap.CurrentPosition = new PointLatLng(35.72036, 51.40016);
+            MainMap.CurrentPosition = start;
             MainMap.Zoom = 10;
             Cursor.Current = Cursors.Default;
         }
@@ -1238,7 +1236,7 @@ namespace Demo.WindowsMobile
                 {
                     if (allBranchesPositions[i]!=null)
                     {
-                        PointLatLng px = new PointLatLng(Convert.ToDouble(allBranchesPositions[i].lat), Convert.ToDouble(allBranchesPositions[i].lng));
+                        PointLatLng px = new PointLatLng(allBranchesPositions[i].lat, allBranchesPositions[i].lng);
 
                         if (!listBranches.Contains(allBranchesPositions[i].id))
                         {
@@ -1275,7 +1273,7 @@ namespace Demo.WindowsMobile
                 {
                     if (allAtmsPositions[i]!=null)
                     {
-                        PointLatLng px = new PointLatLng(Convert.ToDouble(allAtmsPositions[i].lat), Convert.ToDouble(allAtmsPositions[i].lng));
+                        PointLatLng px = new PointLatLng(allAtmsPositions[i].lat, allAtmsPositions[i].lng);
 
                         if (!listAtms.Contains(allAtmsPositions[i].id))
                         {
