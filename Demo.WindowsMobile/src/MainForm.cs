@@ -169,8 +169,8 @@ namespace Demo.WindowsMobile
                {
                    MessageBox.Show("متاسفانه خطایی در پایگاه داده ها روی داده است.");
                }
-               double okStm = Tortatra.Tortatra.ServiceCall.updated_time;
-               if (okStm > 60)
+               double daysSinceUpdate = Tortatra.Tortatra.ServiceCall.updated_time;
+               if (daysSinceUpdate > 60)
                {
                    // The wait cursor is dropped while the prompt is shown and restored afterwards
                    // for the remaining setup.
@@ -836,32 +836,32 @@ namespace Demo.WindowsMobile
                DialogResult res = formBranchesAndAtms.ShowDialog();
                if (res == DialogResult.OK)
                {
-                   General selectBranch = formBranchesAndAtms.SelectedGeneral;
-                   if (selectBranch != null)
+                   General selectGeneral = formBranchesAndAtms.SelectedGeneral;
+                   if (selectGeneral != null)
                    {
-                       PointLatLng px = new PointLatLng(selectBranch.lat, selectBranch.lng);
+                       PointLatLng px = new PointLatLng(selectGeneral.lat, selectGeneral.lng);
 
                        // type 1 is a branch, and every other value is handled as an ATM.
                        // specificFeild is shown as the phone for a branch and as the terminal for
                        // an ATM.
-                       if (selectBranch.type == 1) //Branch
+                       if (selectGeneral.type == 1) //Branch
                        {
                            // The id lists mirror the markers on the map, so a place already shown
                            // is not added twice; the map still zooms to 16 and recenters on it.
                            // Ids are tracked per kind, so a branch and an ATM with the same id
                            // each get a marker.
-                           if (!listBranches.Contains(selectBranch.id))
+                           if (!listBranches.Contains(selectGeneral.id))
                            {
                                GmapBranchMarker GmapBranchMarker = new GmapBranchMarker(px);
-                               GmapBranchMarker.branchId = selectBranch.id;
+                               GmapBranchMarker.branchId = selectGeneral.id;
                                GmapBranchMarker.ToolTipMode = MarkerTooltipMode.OnMouseOver;
-                               string tooltipText = StandardString("نام: " + selectBranch.name + "\n\r" +
-                                                 "کد: " + selectBranch.code + "\n\r" +
-                                                 "آدرس: " + selectBranch.address + "\n\r" +
-                                                 "تلفن: " + selectBranch.specificFeild + "\n\r"
+                               string tooltipText = StandardString("نام: " + selectGeneral.name + "\n\r" +
+                                                 "کد: " + selectGeneral.code + "\n\r" +
+                                                 "آدرس: " + selectGeneral.address + "\n\r" +
+                                                 "تلفن: " + selectGeneral.specificFeild + "\n\r"
                                                 );
                                GmapBranchMarker.ToolTipText = tooltipText;
-                               listBranches.Add(selectBranch.id);
+                               listBranches.Add(selectGeneral.id);
                                this.MainMap.AddOverlay(GmapBranchMarker, OverlayLayers.Markers);
                            }
                            MainMap.Zoom = 16;
@@ -869,18 +869,18 @@ namespace Demo.WindowsMobile
                        }
                        else
                        {
-                           if (!listAtms.Contains(selectBranch.id))
+                           if (!listAtms.Contains(selectGeneral.id))
                            {
                                GmapAtmMarker GmapAtmMarker = new GmapAtmMarker(px);
-                               GmapAtmMarker.atmId = selectBranch.id;
+                               GmapAtmMarker.atmId = selectGeneral.id;
                                GmapAtmMarker.ToolTipMode = MarkerTooltipMode.OnMouseOver;
-                               string tooltipText = StandardString("نام: " + selectBranch.name + "\n\r" +
-                                                 "کد: " + selectBranch.code + "\n\r" +
-                                                 "آدرس: " + selectBranch.address + "\n\r" +
-                                                 "ترمینال: " + selectBranch.specificFeild + "\n\r"
+                               string tooltipText = StandardString("نام: " + selectGeneral.name + "\n\r" +
+                                                 "کد: " + selectGeneral.code + "\n\r" +
+                                                 "آدرس: " + selectGeneral.address + "\n\r" +
+                                                 "ترمینال: " + selectGeneral.specificFeild + "\n\r"
                                                 );
                                GmapAtmMarker.ToolTipText = tooltipText;
-                               listAtms.Add(selectBranch.id);
+                               listAtms.Add(selectGeneral.id);
                                this.MainMap.AddOverlay(GmapAtmMarker, OverlayLayers.Markers);
                            }
                            MainMap.Zoom = 16;

@@ -53,15 +53,15 @@ namespace Demo.WindowsMobile.Forms
         private void SetListView()
         {
             listViewBranches.Items.Clear();
-            System.Collections.Generic.List<Tortatra.Tortatra.Branch> bankList = Tortatra.Tortatra.ServiceCall.SearchBranches(nameField, codeField, addressField, telField);
+            System.Collections.Generic.List<Tortatra.Tortatra.Branch> branchesList = Tortatra.Tortatra.ServiceCall.SearchBranches(nameField, codeField, addressField, telField);
             listViewBranches.Columns.Add("نوع", 110, HorizontalAlignment.Center);
             listViewBranches.Columns.Add("نام", 350, HorizontalAlignment.Center);
-            foreach (Tortatra.Tortatra.Branch bank in bankList)
+            foreach (Tortatra.Tortatra.Branch branch in branchesList)
             {
-                ListViewItem item = new ListViewItem(new string[] { "شعبه", bank.name });
+                ListViewItem item = new ListViewItem(new string[] { "شعبه", branch.name });
                 item.ImageIndex = 0;
                 // The Branch rides in Tag so the selection handler can read it back.
-                item.Tag = bank;
+                item.Tag = branch;
                 listViewBranches.Items.Add(item);
             }
 
