@@ -34,8 +34,7 @@ namespace Tortatra.Overlay
 
 
         /// <summary>
-        /// Must cover the same ids as getShopType; adding a type means a case in both switches. 32
-        /// has no case and falls to the default.
+        /// Must cover the same ids as getShopType; adding a type means a case in both switches.
         /// </summary>
         private Bitmap getImageFromShopType(int type)
         {
